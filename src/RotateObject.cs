@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class RotateObject : MonoBehaviour {
+	
+	public bool rotate = true;
+
+	void Start () {
+        rotate = true;
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+
+
+            if (rotate)
+            {
+                // Rate is 7 degrees per second around the world-up axis, independent of frame
+                // rate.
+                transform.Rotate(Vector3.up * 7 * Time.deltaTime);
+            }
+
+
+    }
+
+
+}
