@@ -9,6 +9,7 @@ using UnityEngine.Advertisements;
 public class gameController : MonoBehaviour {
 
     bool once;
+    int best;
 
     public Button retry;
     public Button leader;
@@ -68,6 +69,7 @@ public class gameController : MonoBehaviour {
         {
             PlayerPrefs.SetInt("bestscore", PlayerPrefs.GetInt("lastscore"));
         }
+        best = PlayerPrefs.GetInt("bestscore");
 
 
 
@@ -218,8 +220,8 @@ public class gameController : MonoBehaviour {
                 gameover.Play();
                 once = false;
             }
-            // Uses less-or-equal because checkgame has already copied this score into bestscore.
-            if (PlayerPrefs.GetInt("bestscore") <= PlayerPrefs.GetInt("curscore") && PlayerPrefs.GetInt("curscore") != 0)
+            // Compares with the best at this attempt's start, as checkgame has already copied this score into bestscore.
+            if (best < PlayerPrefs.GetInt("curscore") && PlayerPrefs.GetInt("curscore") != 0)
             {
                 newbest.gameObject.SetActive(true);
 

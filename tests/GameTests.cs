@@ -144,14 +144,16 @@ public class GameTests
         Assert.Equal(400f, Program.board.totalForce.y);
     }
 
-    [Fact]
-    public void SideTriggerBelowTheBestShowsNoNewBest()
+    [Theory]
+    [InlineData(5)]
+    [InlineData(1)]
+    public void SideTriggerAtOrBelowTheBestShowsNoNewBest(int best)
     {
-        PlayerPrefs.SetInt("bestscore", 5);
-        Run(Flip, "land", "fall right");
+        PlayerPrefs.SetInt("bestscore", best);
+        Run("key R", Flip, "land", "fall right");
         Assert.True(Program.game.retry.gameObject.activeSelf);
         Assert.Equal(1, Pref("lastscore"));
-        Assert.Equal(5, Pref("bestscore"));
+        Assert.Equal(best, Pref("bestscore"));
         Assert.False(Program.game.newbest.gameObject.activeSelf);
         Assert.False(Program.game.confetti.activeSelf);
     }
