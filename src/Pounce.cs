@@ -10,9 +10,9 @@ public class Pounce : MonoBehaviour {
     public float min = 1f;
     public float max = 1.2f;
 
-    bool ok = true;
-    bool ok2 = true;
-    int once = 0;
+    bool growing = true;
+    bool pulsing = true;
+    int reachedMax = 0;
 
 
     // Use this for initialization
@@ -23,20 +23,20 @@ public class Pounce : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-            if (ok2)
+            if (pulsing)
             {
 
-                // once records that max was reached, so the stop check below cannot fire on the
-                // first frames while still growing from min.
+                // reachedMax keeps the stop check below from firing on the first frames, while still
+                // growing from min.
                 if (transform.localScale.x >= max)
                 {
-                    ok = false;
-                    once = 1;
+                    growing = false;
+                    reachedMax = 1;
                 }
 
 
 
-                if (ok)
+                if (growing)
 
                 {
                     // Steps are per frame, not per second, so the pulse speed depends on frame
@@ -49,11 +49,11 @@ public class Pounce : MonoBehaviour {
                     transform.localScale -= new Vector3(speed, speed, 0f);
                 }
 
-                if (transform.localScale.x <= min && once == 1)
+                if (transform.localScale.x <= min && reachedMax == 1)
                 {
                     // After this the object keeps whatever scale it ended on, which may sit
                     // slightly below min.
-                    ok2 = false;
+                    pulsing = false;
 
                 }
 
