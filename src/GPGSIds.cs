@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Play Games resource IDs; only the hat leaderboard is used in the shown code.
+/// Play Games resource IDs; only the hat leaderboard is used by the game.
 /// </summary>
 public static class hatflip {
 	public const string achievement_5 = "HATFLIP_ACHIEVEMENT_5_ID";
@@ -23,7 +23,7 @@ public static class hatflip_ios {
 
 
 /// <summary>
-/// Same ID set for another title; not referenced in the shown code.
+/// Same ID set for another title; not referenced by the game.
 /// </summary>
 public static class bottleflip {
     public const string achievement_5 = "BOTTLEFLIP_ACHIEVEMENT_5_ID";
